@@ -97,13 +97,14 @@ namespace AppLoader.BLL
         public static bool Execute(string cmd, string args, bool wait)
         {
             try {
-                Process p = new Process();
-                p.StartInfo.FileName = cmd;      //要执行的程序名称
-                p.StartInfo.Arguments = args;
-                p.Start();                          //可以打开应用程序、/或打开具有关联性的文件/或打开Url
-                // With wait set, this blocks the calling thread until the started process exits.
-                if (wait) {
-                    p.WaitForExit();                //等待进程结束
+                using (Process p = new Process()) {
+                    p.StartInfo.FileName = cmd;      //要执行的程序名称
+                    p.StartInfo.Arguments = args;
+                    p.Start();                          //可以打开应用程序、/或打开具有关联性的文件/或打开Url
+                    // With wait set, this blocks the calling thread until the started process exits.
+                    if (wait) {
+                        p.WaitForExit();                //等待进程结束
+                    }
                 }
             } catch (Exception ex) {
                 LogHelper.Instance.Error(ex);

@@ -57,9 +57,8 @@ namespace AppLoader.BLL.Util {
             // Silences log4net's own internal diagnostics, so a bad or missing configuration fails
             // without any console output.
             log4net.Util.LogLog.QuietMode = true;
-            // The relative path is resolved against the current working directory, not the
-            // executable's folder, so launching from elsewhere can miss the file.
-            Configure("log4net.config");
+            // Read from the executable's folder, whatever the current working directory.
+            Configure(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log4net.config"));
         }
 
         /// <summary>

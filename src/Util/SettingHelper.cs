@@ -7,8 +7,8 @@ namespace AppLoader.BLL.Util
 	public static class SettingHelper
 	{
 		/// <summary>
-		/// Returns default(T) when the file is missing, unreadable or not valid XML for T, because
-		/// every exception is swallowed; callers must treat null as "no data".
+		/// Returns default(T) when the file is missing, unreadable or not valid XML for T; any failure
+		/// but a missing file is logged. Callers must treat null as "no data".
 		/// </summary>
 		public static T Xml2Object<T>(string filePath)
 		{
@@ -19,7 +19,9 @@ namespace AppLoader.BLL.Util
 				stream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
 				stream.Seek(0, SeekOrigin.Begin);
 				obj = (T)xs.Deserialize(stream);
-            } catch {
+            } catch (FileNotFoundException) {
+            } catch (Exception ex) {
+                LogHelper.Instance.Error(ex);
             } finally {
                 if (stream != null) {
                     stream.Close();
